@@ -11,6 +11,7 @@ public class GameController : Singleton<GameController>
         {
             if (value)
             {
+                PlayerPrefs.SetInt("music", 1);
                 // With no clip assigned yet, the menu track (index 0) is started; otherwise the
                 // existing clip resumes.
                 if (AudioManager.Instance.music.clip == null)
@@ -21,7 +22,6 @@ public class GameController : Singleton<GameController>
                 {
                     AudioManager.Instance.music.Play();
                 }
-                PlayerPrefs.SetInt("music", 1);
             }
             else
             {
@@ -47,12 +47,12 @@ public class GameController : Singleton<GameController>
     }
 	public int GameProgress
 	{
-		// Defaults to 20 when nothing is saved.
-		get{return PlayerPrefs.GetInt("gameprogress",20);}
+		// Defaults to 1 when nothing is saved: a new player has level 1 open.
+		get{return PlayerPrefs.GetInt("gameprogress",1);}
 		set
 		{
 			if (value > GameProgress) {
-				
+				PlayerPrefs.SetInt("gameprogress",value);
 			}
 		}
 	}

@@ -13,8 +13,8 @@ public class SelectLevel : MenuBasic {
             default:
                 // Each level button's GameObject name must be its level number.
                 GameController.Instance.selectLevel = int.Parse(gameObject.name);//设置选中的等级
-                // Opens the game menu right away, without going through the select-level dialog.
-                GameController.Instance.ShowMenu(2, this);
+                // Opens the select-level dialog over the level select; its Start opens the game.
+                DialogManager.Instance.ShowDialog(DialogType.DialogSelectLevel, null);
                 break;
         }
     }
