@@ -31,9 +31,10 @@ public class Dialog_SelectLevel : DialogBase {
                 Hide();
                 break;
             case "Btn_StartGame":
-                // Hides this dialog first so its backdrop logic runs before the game menu opens.
+                // Hides this dialog first so its backdrop logic runs before the game menu opens, and
+                // hides the level select (1), whose level buttons refresh when it is shown again.
                 Hide();
-                GameController.Instance.ShowMenu(2, this);
+                GameController.Instance.ShowMenu(2, 1);
                 break;
         }
     }
