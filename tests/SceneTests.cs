@@ -96,8 +96,9 @@ public class SceneTests : IDisposable
     /// </summary>
     private void SetTraps(int trapTile)
     {
-        for (int i = 0; i < Tiles().Length; i++)
-            Tiles()[i].GetComponent<Title>().IsXianjing = i == trapTile;
+        Button[] tiles = Tiles();
+        for (int i = 0; i < tiles.Length; i++)
+            tiles[i].GetComponent<Title>().IsXianjing = i == trapTile;
     }
 
     private void StepOntoTrap()
