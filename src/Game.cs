@@ -76,8 +76,8 @@ public class Game : MenuBasic {
         float distance = Vector3.Distance(currentPos.transform.position, select.transform.position);
         if (distance == 0)
             return;
-		// Input is blocked while the lose (1) or win (2) dialog is open.
-		if (DialogManager.Instance.AllDialog [1].gameObject.activeSelf || DialogManager.Instance.AllDialog [2].gameObject.activeSelf) {
+		// Input is blocked while the lose or win dialog is open.
+		if (DialogManager.Instance.AllDialog [(int)DialogType.DialogLose].gameObject.activeSelf || DialogManager.Instance.AllDialog [(int)DialogType.DialogWin].gameObject.activeSelf) {
 			return;
 		}
 		// Only adjacent tiles are reachable: the 80-unit spacing is scaled from a 480-wide
