@@ -8,12 +8,12 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
 
     public static T Instance
     {
-        get { return Singleton<T>.m_instance; }
+        get { return m_instance; }
     }
 
     protected virtual void Awake()
     {
         // Subclasses that override Awake must call base.Awake to register themselves.
-        Singleton<T>.m_instance = this as T;
+        m_instance = this as T;
     }
 }

@@ -33,6 +33,6 @@ public class textalen : MonoBehaviour
     public void CaculateHeight()
     {
         Rowindex = Textshow.text.Length / wordNumber + 1;
-        Textshow.GetComponent<RectTransform>().sizeDelta = new UnityEngine.Vector2(Textshow.GetComponent<RectTransform>().sizeDelta.x, Textshow.fontSize * Rowindex + 40);
+        Textshow.GetComponent<RectTransform>().sizeDelta = new Vector2(Textshow.GetComponent<RectTransform>().sizeDelta.x, Textshow.fontSize * Rowindex + 40);
     }
 }
