@@ -16,8 +16,6 @@ public class StaticData : Singleton<StaticData> {
     private Dictionary<int, LevelInfo> m_LevelMessage = new Dictionary<int, LevelInfo>();
 
 
-    public StaticData() { }
-
     /// <summary>
     /// base.Awake must run first; the table is filled only after the singleton setup.
     /// </summary>

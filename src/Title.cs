@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Title : MonoBehaviour {
     public bool IsXianjing = false;
-    public Title() {}
 
     /// <summary>
     /// Random.Range with ints excludes the upper bound, so gailv is 1 to 10. A trap is set when
